@@ -1,0 +1,18 @@
+using UnityEngine;
+
+public class GameManager : MonoBehaviour
+{
+    public int score;
+    private Transform[] vertices = new Transform[2];
+
+    void Update()
+    {
+        for (int i = 0; i < vertices.Length; i++)
+            GetComponent<LineRenderer>().SetPosition(i, vertices[i].position);
+    }
+
+    public void UpdateVertex(int index, Transform vertex)
+    {
+        vertices[index] = vertex;
+    }
+}
