@@ -44,6 +44,7 @@ public class RevisorController : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
+        horizontalAxis = Input.GetAxis("Horizontal");
         foreach (var touch in Input.touches)
         {
             if (touch.position.x < Screen.width / 3)
@@ -59,7 +60,6 @@ public class RevisorController : MonoBehaviour
                 }
         }
 
-        horizontalAxis = Input.GetAxis("Horizontal");
         charMovement.Move(horizontalAxis);
 
         // The 0.1 margin keeps tiny drift from playing the walk animation.

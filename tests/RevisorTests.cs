@@ -13,7 +13,7 @@ public class RevisorTests
     }
 
     [Fact]
-    public void KeysWalkTheRevisorAndTheCameraFollows()
+    public void KeysAndASideTouchWalkTheRevisorAndTheCameraFollows()
     {
         Build();
         var walking = animator.parameters;
@@ -22,6 +22,8 @@ public class RevisorTests
         Assert.Equal((3, true, new Vector3(0, 0, -10)), (rb.velocity.x, walking["walking"], Camera.main.transform.position));
         Walk(0);
         Assert.False(walking["walking"]);
+        Walk(0, new Touch(new Vector2(100, 0)));
+        Assert.Equal(-3, rb.velocity.x);
     }
 
     [Fact]
