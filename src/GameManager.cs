@@ -7,8 +7,9 @@ public class GameManager : MonoBehaviour
 
     void Update()
     {
+        var line = GetComponent<LineRenderer>();
         for (int i = 0; i < vertices.Length; i++)
-            GetComponent<LineRenderer>().SetPosition(i, vertices[i].position);
+            line.SetPosition(i, vertices[i].position);
     }
 
     public void UpdateVertex(int index, Transform vertex)
