@@ -63,7 +63,7 @@ public class RevisorController : MonoBehaviour
         charMovement.Move(horizontalAxis);
 
         // The 0.1 margin keeps tiny drift from playing the walk animation.
-        animator.SetBool("walking", (Mathf.Abs(rb.velocity.x)>0.1)? true:false);        
+        animator.SetBool("walking", Mathf.Abs(rb.velocity.x)>0.1);        
 
         mainCamera.transform.position = new Vector3(transform.position.x, transform.position.y, -10);
     }
