@@ -7,7 +7,6 @@ public class RevisorController : MonoBehaviour
     private Animator animator;
     private Rigidbody2D rb;
     private Camera mainCamera;
-    private Transform transform;
 
     private float horizontalAxis;
 
@@ -25,7 +24,6 @@ public class RevisorController : MonoBehaviour
         charMovement = GetComponent<CharMovement>();
         animator = GetComponent<Animator>();
         rb = GetComponent<Rigidbody2D>();
-        transform = GetComponent<Transform>();
 
         animator.SetTrigger("Enter");
 
